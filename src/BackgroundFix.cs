@@ -1,0 +1,71 @@
+/*
+ * Installs Harmony patches at game startup so the background-run preference and the focus flag
+ * always read true and the root focus handler never runs, then keeps Unity running unfocused with
+ * vsync off and a 60 fps target.
+ */
+using System;
+using HarmonyLib;
+using UnityEngine;
+using Verse;
+using RimWorld;
+
+namespace NiriBackgroundFix
+{
+    [StaticConstructorOnStartup]
+    public static class BackgroundFix
+    {
+        /// <summary>
+        /// Any exception is only logged, so steps after a failing one are skipped.
+        /// </summary>
+        static BackgroundFix()
+        {
+            try
+            {
+                var harmony = new Harmony("sentinel.linux.backgroundfix");
+
+                // 1. STATIC PATCH: Global Preference
+                var p1 = AccessTools.PropertyGetter(typeof(Prefs), "RunInBackground");
+                // A null lookup skips that patch rather than throwing.
+                if (p1 != null) 
+                    harmony.Patch(p1, postfix: new HarmonyMethod(typeof(BackgroundFix), "Postfix_True"));
+
+                // 2. STATIC PATCH: User Data Override
+                var p2 = AccessTools.PropertyGetter(typeof(UnityData), "isFocused");
+                if (p2 != null) 
+                    harmony.Patch(p2, postfix: new HarmonyMethod(typeof(BackgroundFix), "Postfix_True"));
+
+                // 3. STATIC PATCH: Focus Event Blocker
+                var p3 = AccessTools.Method(typeof(Root), "OnApplicationFocus");
+                if (p3 != null) 
+                    harmony.Patch(p3, prefix: new HarmonyMethod(typeof(BackgroundFix), "Prefix_MuteFocus"));
+
+                Application.runInBackground = true;
+
+                // 4. FORCE VSYNC OFF (The FPS Buster)
+                QualitySettings.vSyncCount = 0;
+                // Unity ignores targetFrameRate while vSyncCount is nonzero, so vsync is cleared
+                // first.
+                Application.targetFrameRate = 60;
+
+                Log.Message("[Linux Fix] Background Run Protocol — NUCLEAR ACTIVE. (vSync Disabled, Focus Muted)");
+            }
+            catch (Exception ex)
+            {
+                Log.Error($"[Linux Fix] Critical Initialization Failure: {ex.Message}");
+            }
+        }
+
+        public static void Postfix_True(ref bool __result)
+        {
+            // Replaces whatever the original getter computed.
+            __result = true; 
+        }
+
+        // Returning false skips the original focus handler.
+        public static bool Prefix_MuteFocus(bool focus)
+        {
+            // Every focus change, gained or lost, is dropped.
+            return false; 
+        }
+    }
+}
