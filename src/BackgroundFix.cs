@@ -23,25 +23,21 @@ namespace NiriBackgroundFix
             {
                 var harmony = new Harmony("sentinel.linux.backgroundfix");
 
-                // 1. STATIC PATCH: Global Preference
                 var p1 = AccessTools.PropertyGetter(typeof(Prefs), "RunInBackground");
                 // A null lookup skips that patch rather than throwing.
                 if (p1 != null) 
                     harmony.Patch(p1, postfix: new HarmonyMethod(typeof(BackgroundFix), "Postfix_True"));
 
-                // 2. STATIC PATCH: User Data Override
                 var p2 = AccessTools.PropertyGetter(typeof(UnityData), "isFocused");
                 if (p2 != null) 
                     harmony.Patch(p2, postfix: new HarmonyMethod(typeof(BackgroundFix), "Postfix_True"));
 
-                // 3. STATIC PATCH: Focus Event Blocker
                 var p3 = AccessTools.Method(typeof(Root), "OnApplicationFocus");
                 if (p3 != null) 
                     harmony.Patch(p3, prefix: new HarmonyMethod(typeof(BackgroundFix), "Prefix_MuteFocus"));
 
                 Application.runInBackground = true;
 
-                // 4. FORCE VSYNC OFF (The FPS Buster)
                 QualitySettings.vSyncCount = 0;
                 // Unity ignores targetFrameRate while vSyncCount is nonzero, so vsync is cleared
                 // first.
