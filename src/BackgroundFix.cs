@@ -23,18 +23,18 @@ namespace NiriBackgroundFix
             {
                 var harmony = new Harmony("sentinel.linux.backgroundfix");
 
-                var p1 = AccessTools.PropertyGetter(typeof(Prefs), "RunInBackground");
+                var runInBackgroundGetter = AccessTools.PropertyGetter(typeof(Prefs), "RunInBackground");
                 // A null lookup skips that patch rather than throwing.
-                if (p1 != null) 
-                    harmony.Patch(p1, postfix: new HarmonyMethod(typeof(BackgroundFix), "Postfix_True"));
+                if (runInBackgroundGetter != null) 
+                    harmony.Patch(runInBackgroundGetter, postfix: new HarmonyMethod(typeof(BackgroundFix), "Postfix_True"));
 
-                var p2 = AccessTools.PropertyGetter(typeof(UnityData), "isFocused");
-                if (p2 != null) 
-                    harmony.Patch(p2, postfix: new HarmonyMethod(typeof(BackgroundFix), "Postfix_True"));
+                var isFocusedGetter = AccessTools.PropertyGetter(typeof(UnityData), "isFocused");
+                if (isFocusedGetter != null) 
+                    harmony.Patch(isFocusedGetter, postfix: new HarmonyMethod(typeof(BackgroundFix), "Postfix_True"));
 
-                var p3 = AccessTools.Method(typeof(Root), "OnApplicationFocus");
-                if (p3 != null) 
-                    harmony.Patch(p3, prefix: new HarmonyMethod(typeof(BackgroundFix), "Prefix_MuteFocus"));
+                var focusHandler = AccessTools.Method(typeof(Root), "OnApplicationFocus");
+                if (focusHandler != null) 
+                    harmony.Patch(focusHandler, prefix: new HarmonyMethod(typeof(BackgroundFix), "Prefix_MuteFocus"));
 
                 Application.runInBackground = true;
 
